@@ -1,0 +1,19 @@
+using CsvHelper;
+using CsvHelper.Configuration;
+using CsvHelper.TypeConversion;
+using System.Linq;
+
+namespace FendaBex
+{
+    public class CustomNullableIntConvert : DefaultTypeConverter
+    {
+        public override object ConvertFromString(string text, IReaderRow row, MemberMapData memberMapData)
+        {
+
+            var numbrEnd = int.TryParse(string.Join("", text.Where(c => char.IsDigit(c))), out int int1) ? int1 : 0;
+
+
+            return numbrEnd;
+        }         
+    }
+}
