@@ -1,16 +1,28 @@
 using FendaBex.Entities;
-using FendaBex.Entities.ImportFromCsvMap;
+using FendaBex.Entities.CsvMaps;
 using FendaBex.ImportAndExportData;
 using System.Collections.Generic;
 
 namespace FendaBex
 {
-    public static class UnloadsCSPP
+    public class UnloadsFromCSPP
     {
-        #region Статические свойства доступа.
-        private static List<ItSystem_Host> _itSystemsAndHostsList;
+        /// <summary>
+        /// true - списки остаются пустыми (null) и загружаются из выгрузок при первом обращении,
+        /// false - списки сразу создаются пустыми (ResetLists)
+        /// </summary>
+        public UnloadsFromCSPP(bool loadOnFirstUse)
+        {
+            if (!loadOnFirstUse)
+            {
+                ResetLists();
+            }
+        }
 
-        public static List<ItSystem_Host> ItSystemsAndHostsList
+        #region Статические свойства доступа.
+        private List<ItSystem_Host> _itSystemsAndHostsList;
+
+        public List<ItSystem_Host> ItSystemsAndHostsList
         {
             get
             {
@@ -27,9 +39,9 @@ namespace FendaBex
         }
 
 
-        private static List<ItSystem_DBMS> _itSystemsAndDBMSList;
+        private List<ItSystem_DBMS> _itSystemsAndDBMSList;
 
-        public static List<ItSystem_DBMS> ItSystemsAndDbmsList
+        public List<ItSystem_DBMS> ItSystemsAndDbmsList
         {
             get
             {
@@ -46,9 +58,9 @@ namespace FendaBex
         }
 
 
-        private static List<Host_Server> _hostsAndServersList;
+        private List<Host_Server> _hostsAndServersList;
 
-        public static List<Host_Server> HostsAndServersList
+        public List<Host_Server> HostsAndServersList
         {
             get
             {
@@ -65,8 +77,8 @@ namespace FendaBex
         }
 
 
-        private static List<Server_Rack> _serversAndRacksList;
-        public static List<Server_Rack> ServersAndRacksList
+        private List<Server_Rack> _serversAndRacksList;
+        public List<Server_Rack> ServersAndRacksList
         {
             get
             {
@@ -83,8 +95,8 @@ namespace FendaBex
         }
 
 
-        private static List<Server_NetworkHardware> _serversAndNetworkHardwaresList;
-        public static List<Server_NetworkHardware> ServersAndNetworkHardwaresList
+        private List<Server_NetworkHardware> _serversAndNetworkHardwaresList;
+        public List<Server_NetworkHardware> ServersAndNetworkHardwaresList
         {
             get
             {
@@ -100,8 +112,8 @@ namespace FendaBex
             set { _serversAndNetworkHardwaresList = value; }
         }
 
-        private static List<Rack_DataCenter> _racksAndDataCenterList;
-        public static List<Rack_DataCenter> RacksAndDataCentersList
+        private List<Rack_DataCenter> _racksAndDataCenterList;
+        public List<Rack_DataCenter> RacksAndDataCentersList
         {
             get
             {
@@ -122,7 +134,7 @@ namespace FendaBex
         /// <summary>
         /// Сбрасывает статические списки всех выгрузок (заполняет - new/new/new...)
         /// </summary>
-        public static void ResetLists()
+        public void ResetLists()
         {
             _itSystemsAndHostsList = new List<ItSystem_Host>();
             _itSystemsAndDBMSList = new List<ItSystem_DBMS>();

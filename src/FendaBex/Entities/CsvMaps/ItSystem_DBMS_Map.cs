@@ -1,4 +1,3 @@
-using FendaBex.Converters.CsvMapValuesConverter;
 using CsvHelper.Configuration;
 
 namespace FendaBex.Entities.CsvMaps
@@ -9,9 +8,9 @@ namespace FendaBex.Entities.CsvMaps
         {
             //IT-система
             Map(i => i.ItSystemCiId, true).Name("ID_КЕ_ИТ_система", "ITSystemCiId");
-            Map(i => i.ItSystemRisId, true).Name("РИС_ИД", "ITSystemRisId").TypeConverter<StringToInt>();
+            Map(i => i.ItSystemRisId, true).Name("РИС_ИД", "ITSystemRisId").TypeConverter<CustomIntConvert>();
             Map(i => i.ItSystemName, true).Name("Наименование1", "ITSystemName");
-            Map(i => i.ItSystemOKII, true).Name("ОКИИ", "ITSystemOKII").TypeConverter<StringToInt>();
+            Map(i => i.ItSystemOKII, true).Name("ОКИИ", "ITSystemOKII").TypeConverter<CustomIntConvert>();
             Map(i => i.ItSystemStatus, true).Name("Статус1", "ITSystemStatus");
             Map(i => i.ItSystemEnvironmentType, true).Name("Тип_Среды", "ITSystemEnvironmentType");
             Map(i => i.ItSystemCriticalityCategory, true).Name("Категория_критичности", "ITSystemCriticalityCategory");

@@ -5,9 +5,9 @@ using System.Data;
 using System.Linq;
 using System.Reflection;
 
-namespace FendaBex
+namespace FendaBex.Converters
 {
-    public static class Convert
+    public static class ArrayAndListConverter
     {
         /// <summary>
         /// Преобразует строку вида "1,2,3,4,5" в массив int.
