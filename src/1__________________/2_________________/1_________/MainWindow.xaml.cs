@@ -3,6 +3,7 @@ using FendaBex.Converters;
 using FendaBex.Entities;
 using FendaBex.ImportAndExportData;
 using FendaBex.Windows;
+using CsvMaps = FendaBex.Entities.CsvMaps;
 using CsvHelper;
 using CsvHelper.Configuration;
 using Microsoft.Win32;
