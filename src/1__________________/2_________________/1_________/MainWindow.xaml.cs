@@ -350,8 +350,8 @@ namespace FendaBex
                         swapArray.Add( record );
                     }
                 }
-                resultData = ArrayAndListConverter.ConvertToDataTable( swapArray );
-                GeneralDataGrid.DataContext = resultData;
+                resultData = ArrayAndListConverter.ConvertToDataTable( ( IEnumerable<dynamic> )swapArray );
+                GeneralDataGrid.ItemsSource = resultData?.DefaultView;
                 ExportToExcelButton.IsEnabled = false;
             }
            
@@ -617,7 +617,7 @@ namespace FendaBex
                                         ItSystemCriticalityLevel = ITSystem_Host.ItSystemCriticalityCategory,
                                         ItSystemEnvironment = ITSystem_Host.ItSystemEnvironment,
                                         DbmsCiId = DBMS.DbmsCiId,
-                                        DbmsName = DBMS.DbmsStatus,
+                                        DbmsName = DBMS.DbmsName,
                                         DbmsType = DBMS.DbmsType,
                                         DbmsVersion = DBMS.DbmsVersion,
                                         DbmsRevision = DBMS.DbmsRevision,
