@@ -30,7 +30,7 @@ namespace FendaBex
                 {
                     ItSystem_Host_Map itSystem_Host_Map = new ItSystem_Host_Map();
 
-                    ImportData.ImportDataFromCsvByTemplate(Settings.WorkingDirectory + Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.ItSystem_Host], itSystem_Host_Map, out _itSystemsAndHostsList, "ИТ-система - Хост");
+                    ImportData.ImportDataFromCsvByTemplate(System.IO.Path.Combine(Settings.WorkingDirectory, Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.ItSystem_Host]), itSystem_Host_Map, out _itSystemsAndHostsList, "ИТ-система - Хост");
                 }
 
                 return _itSystemsAndHostsList;
