@@ -7,14 +7,14 @@ namespace FendaBex.Entities.CsvMaps
         public ItSystem_Host_Map()
         {
             //IT-система
-            Map(i => i.ItSystemCiId, true).Name("ID_КЕ_ИТ_система", "ITSystemCiId");
-            Map(i => i.ItSystemRisId, true).Name("РИС_ИД", "ITSystemRisId").TypeConverter<CustomIntConvert>();
-            Map(i => i.ItSystemName, true).Name("Наименование1", "ITSystemName");
-            Map(i => i.ItSystemOkii, true).Name("ОКИИ", "ITSystemOKII").TypeConverter<CustomIntConvert>();
-            Map(i => i.ItSystemStatus, true).Name("Статус1", "ITSystemStatus");
-            Map(i => i.ItSystemEnvironmentType, true).Name("Тип_Среды", "ITSystemEnvironmentType");
-            Map(i => i.ItSystemCriticalityCategory, true).Name("Категория_критичности", "ITSystemCriticalityCategory");
-            Map(i => i.ItSystemEnvironment, true).Name("Среда", "ITSystemEnvironment");
+            Map(i => i.ItSystemCiId, true).Name("ID_КЕ_ИТ_система", "ItSystemCiId");
+            Map(i => i.ItSystemRisId, true).Name("РИС_ИД", "ItSystemRisId").TypeConverter<CustomIntConvert>();
+            Map(i => i.ItSystemName, true).Name("Наименование1", "ItSystemName");
+            Map(i => i.ItSystemOkii, true).Name("ОКИИ", "ItSystemOkii").TypeConverter<CustomIntConvert>();
+            Map(i => i.ItSystemStatus, true).Name("Статус1", "ItSystemStatus");
+            Map(i => i.ItSystemEnvironmentType, true).Name("Тип_Среды", "ItSystemEnvironmentType");
+            Map(i => i.ItSystemCriticalityCategory, true).Name("Категория_критичности", "ItSystemCriticalityCategory");
+            Map(i => i.ItSystemEnvironment, true).Name("Среда", "ItSystemEnvironment");
 
             //Host
             Map(i => i.HostCiId, true).Name("ID_KE_Хост_ОС", "HostCiId");
