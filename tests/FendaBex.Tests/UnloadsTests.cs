@@ -35,44 +35,33 @@ namespace FendaBex.Tests
         [Fact]
         public void LoadingFolder_MapsAllSixUnloads()
         {
-            var itSystemsAndHosts = Read<ItSystem_Host>(DataFile("03.csv"), ItSystem_Host.MapForImportFromCsv);
-            Assert.Equal(2, itSystemsAndHosts.Count);
-            Assert.Equal(ItSystemHostRow, itSystemsAndHosts[0]);
-            Assert.Equal(7, itSystemsAndHosts[1].ItSystemRisId);
-
-            var hostsAndServers = Read<Host_Server>(DataFile("04.csv"), Host_Server.MapForImportFromCsv);
-            Assert.Equal(2, hostsAndServers.Count);
-            Assert.Equal(new Host_Server
+            Assert.Equal(7, AssertLoaded("03.csv", ItSystem_Host.MapForImportFromCsv, ItSystemHostRow)[1].ItSystemRisId);
+            AssertLoaded("04.csv", Host_Server.MapForImportFromCsv, new Host_Server
             {
                 HostCiId = "CI-HOST-1", HostName = "host-01", HostStatus = "Работает", ServerCiId = "CI-SRV-1",
                 ServerName = "srv-01", ServerStatus = "Работает", ServerManufacturer = "HPE", ServerModel = "DL380"
-            }, hostsAndServers[0]);
-
-            var itSystemsAndDbms = Read<ItSystem_DBMS>(DataFile("07.csv"), ItSystem_DBMS.MapForImportFromCsv);
-            Assert.Equal(2, itSystemsAndDbms.Count);
-            Assert.Equal(ItSystemDbmsRow, itSystemsAndDbms[0]);
-            Assert.Equal(3, itSystemsAndDbms[1].ItSystemOKII);
-
-            var serversAndRacks = Read<Server_Rack>(DataFile("08.csv"), Server_Rack.MapForImportFromCsv);
-            Assert.Equal(2, serversAndRacks.Count);
-            Assert.Equal(new Server_Rack { ServerCiId = "CI-SRV-1", RackCiId = "CI-RACK-1", RackName = "Стойка А1" }, serversAndRacks[0]);
-
-            var racksAndDataCenters = Read<Rack_DataCenter>(DataFile("09.csv"), Rack_DataCenter.MapForImportFromCsv);
-            Assert.Equal(2, racksAndDataCenters.Count);
-            Assert.Equal(new Rack_DataCenter
+            });
+            Assert.Equal(3, AssertLoaded("07.csv", ItSystem_DBMS.MapForImportFromCsv, ItSystemDbmsRow)[1].ItSystemOKII);
+            AssertLoaded("08.csv", Server_Rack.MapForImportFromCsv, new Server_Rack { ServerCiId = "CI-SRV-1", RackCiId = "CI-RACK-1", RackName = "Стойка А1" });
+            AssertLoaded("09.csv", Rack_DataCenter.MapForImportFromCsv, new Rack_DataCenter
             {
                 RackCiId = "CI-RACK-1", DataCenterCiId = "CI-DC-1", DataCenterName = "ЦОД Север", DataCenterAddress = "Москва"
-            }, racksAndDataCenters[0]);
-
-            var serversAndNetworkHardwares = Read<Server_NetworkHardware>(DataFile("10.csv"), Server_NetworkHardware.MapForImportFromCsv);
-            Assert.Equal(2, serversAndNetworkHardwares.Count);
-            Assert.Equal(new Server_NetworkHardware
+            });
+            AssertLoaded("10.csv", Server_NetworkHardware.MapForImportFromCsv, new Server_NetworkHardware
             {
                 ServerCiId = "CI-SRV-1", ServerName = "srv-01", ServerStatus = "Работает", NetworkHardwareCiId = "CI-NET-1",
                 NetworkHardwareName = "sw-01", NetworkHardwareDescription = "Коммутатор доступа", NetworkHardwareStatus = "Работает",
                 NetworkHardwareManufacturer = "Cisco", NetworkHardwareType = "Коммутатор", NetworkHardwareModel = "C9300",
                 NetworkHardwareFirmware = "17.9"
-            }, serversAndNetworkHardwares[0]);
+            });
+        }
+
+        private static List<T> AssertLoaded<T>(string fileName, ClassMap map, T firstRow)
+        {
+            List<T> records = Read<T>(DataFile(fileName), map);
+            Assert.Equal(2, records.Count);
+            Assert.Equal(firstRow, records[0]);
+            return records;
         }
 
         // Шаблоны выгрузок: заполненный шаблон, сохранённый как CSV, загружается обратно
