@@ -61,6 +61,7 @@ namespace FendaBex.Tests
             List<T> records = Read<T>(DataFile(fileName), map);
             Assert.Equal(2, records.Count);
             Assert.Equal(firstRow, records[0]);
+            Assert.Single(new List<T> { firstRow, records[0] }.Distinct());
             return records;
         }
 

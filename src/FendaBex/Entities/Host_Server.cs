@@ -45,7 +45,7 @@ namespace FendaBex.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (HostCiId, HostName, HostStatus, ServerCiId, ServerName, ServerStatus, ServerManufacturer, ServerModel).GetHashCode();
         }
     }
 }

@@ -58,7 +58,8 @@ namespace FendaBex.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (ItSystemCiId, ItSystemRisId, ItSystemName, ItSystemOKII, ItSystemStatus, ItSystemEnvironmentType, ItSystemCriticalityCategory, ItSystemEnvironment,
+                DbmsCiId, DbmsName, DbmsStatus, DbmsType, DbmsVersion, DbmsRevision, DbmsEnvironmentType).GetHashCode();
         }
     }
 }

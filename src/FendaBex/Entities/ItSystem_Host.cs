@@ -56,7 +56,8 @@ namespace FendaBex.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (ItSystemCiId, ItSystemRisId, ItSystemName, ItSystemOkii, ItSystemStatus, ItSystemEnvironmentType, ItSystemCriticalityCategory, ItSystemEnvironment,
+                HostCiId, HostName, HostStatus, HostOperationSystemType, HostOperationSystemVersion).GetHashCode();
         }
     }
 }

@@ -36,7 +36,7 @@ namespace FendaBex.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (RackCiId, DataCenterCiId, DataCenterName, DataCenterAddress).GetHashCode();
         }
     }
 }

@@ -51,7 +51,8 @@ namespace FendaBex.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (ServerCiId, ServerName, ServerStatus, NetworkHardwareCiId, NetworkHardwareName, NetworkHardwareDescription, NetworkHardwareStatus,
+                NetworkHardwareManufacturer, NetworkHardwareType, NetworkHardwareModel, NetworkHardwareFirmware).GetHashCode();
         }
     }
 }

@@ -33,7 +33,7 @@ namespace FendaBex.Entities
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (ServerCiId, RackCiId, RackName).GetHashCode();
         }
     }
 }
