@@ -62,7 +62,8 @@ namespace FendaBex.Converters
             List<int> listOfInt = new List<int>();
             foreach (var item in testList)
             {
-                listOfInt.Add(int.Parse(item));
+                if (!int.TryParse(item, out int number)) { return null; }
+                listOfInt.Add(number);
             }
 
             return listOfInt;
@@ -90,7 +91,8 @@ namespace FendaBex.Converters
             List<int?> listOfInt = new List<int?>();
             foreach (var item in testList)
             {
-                listOfInt.Add(int.Parse(item));
+                if (!int.TryParse(item, out int number)) { return null; }
+                listOfInt.Add(number);
             }
 
             return listOfInt;

@@ -91,6 +91,7 @@ namespace FendaBex.Tests
         {
             Assert.Equal(new List<int> { 5, 7 }, ArrayAndListConverter.StringToListOfInt("5, 7,5"));
             Assert.Null(ArrayAndListConverter.StringToListOfInt("5,a"));
+            Assert.Null(ArrayAndListConverter.StringToListOfInt("5,,7"));
             Assert.Null(ArrayAndListConverter.StringToListOfInt(""));
         }
 
