@@ -49,7 +49,7 @@ namespace FendaBex
                 {
                     ItSystem_DBMS_Map itSystem_DBMS_Map = new ItSystem_DBMS_Map();
 
-                    ImportData.ImportDataFromCsvByTemplate(Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.ItSystem_Dbms], itSystem_DBMS_Map, out _itSystemsAndDBMSList, "ИТ-система - СУБД");
+                    ImportData.ImportDataFromCsvByTemplate(System.IO.Path.Combine(Settings.WorkingDirectory, Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.ItSystem_Dbms]), itSystem_DBMS_Map, out _itSystemsAndDBMSList, "ИТ-система - СУБД");
                 }
 
                 return _itSystemsAndDBMSList;
@@ -68,7 +68,7 @@ namespace FendaBex
                 {
                     Host_Server_Map host_Server_Map = new Host_Server_Map();
 
-                    ImportData.ImportDataFromCsvByTemplate(Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.Host_Server], host_Server_Map, out _hostsAndServersList, "Хост - Сервер");
+                    ImportData.ImportDataFromCsvByTemplate(System.IO.Path.Combine(Settings.WorkingDirectory, Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.Host_Server]), host_Server_Map, out _hostsAndServersList, "Хост - Сервер");
                 }
 
                 return _hostsAndServersList;
@@ -86,7 +86,7 @@ namespace FendaBex
                 {
                     Server_Rack_Map server_Rack_Map = new Server_Rack_Map();
 
-                    ImportData.ImportDataFromCsvByTemplate(Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.Server_Rack], server_Rack_Map, out _serversAndRacksList, "Сервер - Стойка");
+                    ImportData.ImportDataFromCsvByTemplate(System.IO.Path.Combine(Settings.WorkingDirectory, Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.Server_Rack]), server_Rack_Map, out _serversAndRacksList, "Сервер - Стойка");
                 }
 
                 return _serversAndRacksList;
@@ -104,7 +104,7 @@ namespace FendaBex
                 {
                     Server_NetworkHardware_Map server_NetworkHardware_Map = new Server_NetworkHardware_Map();
 
-                    ImportData.ImportDataFromCsvByTemplate(Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.Server_NetworkHardware], server_NetworkHardware_Map, out _serversAndNetworkHardwaresList, "Сервер - Сетевое оборудование");
+                    ImportData.ImportDataFromCsvByTemplate(System.IO.Path.Combine(Settings.WorkingDirectory, Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.Server_NetworkHardware]), server_NetworkHardware_Map, out _serversAndNetworkHardwaresList, "Сервер - Сетевое оборудование");
                 }
 
                 return _serversAndNetworkHardwaresList;
@@ -121,7 +121,7 @@ namespace FendaBex
                 {
                     Rack_DataCenter_Map rack_DataCenter_Map= new Rack_DataCenter_Map();
 
-                    ImportData.ImportDataFromCsvByTemplate(Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.Rack_DataCenter], rack_DataCenter_Map, out _racksAndDataCenterList, "Стойка - ЦОД");
+                    ImportData.ImportDataFromCsvByTemplate(System.IO.Path.Combine(Settings.WorkingDirectory, Settings.CsppUnloadDefaulFileName[Settings.CsppUnloadFiles.Rack_DataCenter]), rack_DataCenter_Map, out _racksAndDataCenterList, "Стойка - ЦОД");
                 }
 
                 return _racksAndDataCenterList;
