@@ -54,9 +54,9 @@ namespace FendaBex
             string pathToTargetFile = ImportData.FindDirectoryWithFiles( Settings.CsppUnloadDefaulFileName.Values.ToArray( ) , searchInCurrentDirectory );
             if ( pathToTargetFile != null && pathToTargetFile != "" )
             {
-                ImportDataFromCSV( pathToTargetFile );
+                bool isDataImported = ImportDataFromCSV( pathToTargetFile );
 
-                if ( !IsDataSuccessullyImported )
+                if ( isDataImported && !IsDataSuccessullyImported )
                 {
                     TablesConstructor.IsEnabled = true;
                     IsDataSuccessullyImported = true;
@@ -66,7 +66,7 @@ namespace FendaBex
 
 
         // Для перемещения нужны заранее созданные объекты и классы карт под них
-        private void ImportDataFromCSV( string pathToDirectory )
+        private bool ImportDataFromCSV( string pathToDirectory )
         {
             DataAsset.ResetLists( );
 
@@ -173,9 +173,11 @@ namespace FendaBex
                 }
             }
 
+            return true;
             } catch (Exception ex)
             {
                 MessageBox.Show( ex.Message , "Ошибка" , MessageBoxButton.OK , MessageBoxImage.Stop );
+                return false;
             }
 
         }
@@ -252,6 +254,7 @@ namespace FendaBex
 
         private void RisIdFilter_Button_Click( object sender , RoutedEventArgs e )
         {
+            if ( DataAsset.ItSystemsAndHostsList == null ) { MessageBox.Show( "Не удалось загрузить одну из выгрузок" , "Ошибка" , MessageBoxButton.OK , MessageBoxImage.Stop ); return; }
             List<int> availableRisIdFilter = GetAllRisIds( DataAsset.ItSystemsAndHostsList );
 
             FiltersSelection filtersSelection_Window = new FiltersSelection( CurrentRisIdFilters , availableRisIdFilter );
@@ -277,6 +280,7 @@ namespace FendaBex
 
         private void OkiiFilter_Button_Click( object sender , RoutedEventArgs e )
         {
+            if ( DataAsset.ItSystemsAndHostsList == null ) { MessageBox.Show( "Не удалось загрузить одну из выгрузок" , "Ошибка" , MessageBoxButton.OK , MessageBoxImage.Stop ); return; }
             List<int> availableOkiiFilter = GetAllOKIIs( DataAsset.ItSystemsAndHostsList );
             
 
