@@ -44,7 +44,7 @@ namespace FendaBex.ImportAndExportData
             bool isFilesFind = true;
             do
             {
-                Forms.FolderBrowserDialog openFolderDialog = new Forms.FolderBrowserDialog();
+                using Forms.FolderBrowserDialog openFolderDialog = new Forms.FolderBrowserDialog();
                 openFolderDialog.ShowNewFolderButton = false;
                 openFolderDialog.SelectedPath = Directory.GetCurrentDirectory();
                 if (openFolderDialog.ShowDialog() == Forms.DialogResult.Cancel)
