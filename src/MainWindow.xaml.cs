@@ -84,7 +84,7 @@ namespace FendaBex
 
 
             // Получаем данные для таблицы ИТ-системы - Хост
-            string pathToFile = pathToDirectory + "03.csv";
+            string pathToFile = pathToDirectory + Settings.CsppUnloadDefaulFileName[ Settings.CsppUnloadFiles.ItSystem_Host ];
             using ( var fileStream = File.Open( pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read ) )
             using ( var sreader = new StreamReader( fileStream, Encoding.Default ) )
             using ( var csv = new CsvReader( sreader , config, false ) )
@@ -99,7 +99,7 @@ namespace FendaBex
             }
 
             // Получаем данные для таблицы Хост - Сервер
-            pathToFile = pathToDirectory + "04.csv";
+            pathToFile = pathToDirectory + Settings.CsppUnloadDefaulFileName[ Settings.CsppUnloadFiles.Host_Server ];
             using ( var fileStream = File.Open( pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read ) )
             using ( var sreader = new StreamReader( fileStream, Encoding.Default ) )
             using ( var csv = new CsvReader( sreader , config, false ) )
@@ -114,7 +114,7 @@ namespace FendaBex
             }
 
             // Получаем данные  для таблицы ИТ-система СУБД
-            pathToFile = pathToDirectory + "07.csv";
+            pathToFile = pathToDirectory + Settings.CsppUnloadDefaulFileName[ Settings.CsppUnloadFiles.ItSystem_Dbms ];
             using ( var fileStream = File.Open( pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read ) )
             using ( var sreader = new StreamReader( fileStream, Encoding.Default ) )
             using ( var csv = new CsvReader( sreader , config, false ) )
@@ -129,7 +129,7 @@ namespace FendaBex
             }
 
             // Получаем данные для таблицы Сервер - Стойка
-            pathToFile = pathToDirectory + "08.csv";
+            pathToFile = pathToDirectory + Settings.CsppUnloadDefaulFileName[ Settings.CsppUnloadFiles.Server_Rack ];
             using ( var fileStream = File.Open( pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read ) )
             using ( var sreader = new StreamReader( fileStream, Encoding.Default ) )
             using ( var csv = new CsvReader( sreader , config, false ) )
@@ -144,7 +144,7 @@ namespace FendaBex
             }
 
             // Получаем данные для таблицы Стойка - ЦОД
-            pathToFile = pathToDirectory + "09.csv";
+            pathToFile = pathToDirectory + Settings.CsppUnloadDefaulFileName[ Settings.CsppUnloadFiles.Rack_DataCenter ];
             using ( var fileStream = File.Open( pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read ) )
             using ( var sreader = new StreamReader( fileStream, Encoding.Default ) )
             using ( var csv = new CsvReader( sreader , config, false ) )
@@ -159,7 +159,7 @@ namespace FendaBex
             }
 
             // Получаем данные для таблици Сервер - Сетевое Оборудование
-            pathToFile = pathToDirectory + "10.csv";
+            pathToFile = pathToDirectory + Settings.CsppUnloadDefaulFileName[ Settings.CsppUnloadFiles.Server_NetworkHardware ];
             using ( var fileStream = File.Open( pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read ) )
             using ( var sreader = new StreamReader( fileStream, Encoding.Default ) )
             using ( var csv = new CsvReader( sreader , config, false ) )
