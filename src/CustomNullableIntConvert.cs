@@ -10,10 +10,7 @@ namespace FendaBex
         public override object ConvertFromString(string text, IReaderRow row, MemberMapData memberMapData)
         {
 
-            var numbrEnd = int.TryParse(string.Join("", text.Where(c => char.IsDigit(c))), out int int1) ? int1 : 0;
-
-
-            return numbrEnd;
+            return int.TryParse(string.Join("", text.Where(c => char.IsDigit(c))), out int number) ? number : 0;
         }         
     }
 }

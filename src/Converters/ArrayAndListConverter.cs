@@ -33,8 +33,7 @@ namespace FendaBex.Converters
 
             for (int i = 0; i < arrayOfStrings.Count(); i++)
             {
-                int temp = int.Parse(arrayOfStrings[i]);
-                arrayOfInt[i] = temp;
+                arrayOfInt[i] = int.Parse(arrayOfStrings[i]);
             }
 
             return arrayOfInt;
@@ -112,9 +111,7 @@ namespace FendaBex.Converters
                     }
                 }
 
-                List<string> vs = strReplaced.Split(',').Distinct().ToList();
-
-                return vs;
+                return strReplaced.Split(',').Distinct().ToList();
           
 
         

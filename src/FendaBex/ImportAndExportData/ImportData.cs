@@ -149,8 +149,7 @@ namespace FendaBex.ImportAndExportData
                 try
                 {
                     //Проверка корректности CSV файла
-                    var temp = File.ReadAllText(pathToFile);
-                    string[] list = temp.Split('\n');
+                    File.ReadAllText(pathToFile);
                     using (var fileStream = File.Open(pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         using (var reader = new StreamReader(fileStream, Encoding.Default))
@@ -168,7 +167,7 @@ namespace FendaBex.ImportAndExportData
                     }
                     isFileRead = true;
                 }
-                catch (FileNotFoundException e)
+                catch (FileNotFoundException)
                 {
                     System.Windows.MessageBox.Show("В текущей директории с приложением нет выгруки " + unloadName + ". Укажите необходимую выгрузку.", "Ошибка",
                         System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
@@ -179,7 +178,7 @@ namespace FendaBex.ImportAndExportData
                         return;
                     }
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
                     System.Windows.MessageBox.Show("Указана неверная выгрузка или её структура не соответствет необходимой. Укажите выгрузку: " + unloadName, "Ошибка",
                         System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Hand);
