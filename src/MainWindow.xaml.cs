@@ -39,7 +39,7 @@ namespace FendaBex
         {
             InitializeComponent( );
 
-            Settings.WorkingDirectory = Directory.GetCurrentDirectory( ); // Вместо первоначальной инициализации Settings в конструкторе ImportData, используем текущую директорию
+            Settings.WorkingDirectory = Directory.GetCurrentDirectory( );
 
         }
 

@@ -19,7 +19,7 @@ namespace FendaBex
             }
         }
 
-        #region Статические свойства доступа.
+        #region Свойства доступа.
         private List<ItSystem_Host> _itSystemsAndHostsList;
 
         public List<ItSystem_Host> ItSystemsAndHostsList
@@ -132,7 +132,7 @@ namespace FendaBex
         #endregion--------------------------------
 
         /// <summary>
-        /// Сбрасывает статические списки всех выгрузок (заполняет - new/new/new...)
+        /// Сбрасывает списки всех выгрузок (заполняет - new/new/new...)
         /// </summary>
         public void ResetLists()
         {
