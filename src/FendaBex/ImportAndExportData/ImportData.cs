@@ -149,7 +149,6 @@ namespace FendaBex.ImportAndExportData
                 try
                 {
                     //Проверка корректности CSV файла
-                    File.ReadAllText(pathToFile);
                     using (var fileStream = File.Open(pathToFile, FileMode.Open, FileAccess.Read, FileShare.Read))
                     {
                         using (var reader = new StreamReader(fileStream, Encoding.Default))
